@@ -517,6 +517,22 @@ namespace Library
         public Int32 Data;      // Parameter
     }
 
+    // Key and value names sent after a NAMEDPIPE_COMMAND. Each string is marshalled as a fixed
+    // run of Unicode characters, so the struct goes on the pipe as bytes just as the command does.
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    public struct NAMEDPIPE_STRING
+    {
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+        public string sKey;     // Registry key path under HKEY_LOCAL_MACHINE
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+        public string sValue;   // Value name under that key
+    }
+
+    // Device information for a pipe command; no caller reads a member of it.
+    public struct DEVICEINFO
+    {
+    }
+
     // Command code
     public enum SERVICE_COMMAND : int
     {

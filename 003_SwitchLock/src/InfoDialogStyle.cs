@@ -1,0 +1,9 @@
+namespace SwitchLock
+{
+  public enum InfoDialogStyle
+  {
+    CheckInfo,
+    CheckInfoDetail,
+    WarningInfo,
+  }
+}
