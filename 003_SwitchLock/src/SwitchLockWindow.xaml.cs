@@ -112,11 +112,13 @@ namespace SwitchLock
         NAMEDPIPE_STRING regInfo = new NAMEDPIPE_STRING();
         regInfo.sKey = SwitchLockWindow.QA_REG_PATH;
         regInfo.sValue = "DontShowHDDLock";
-        await Task.Run<NAMEDPIPE_COMMAND>(() =>
+        infodata = await Task.Run<NAMEDPIPE_COMMAND>(() =>
         {
           CSMethods.SendNamedPipeCommand(ref infodata, NAMEDPIPE_SERVICE_CCOMMAND, regInfo, 10000);
           return infodata;
         });
+        if (infodata.Command != 0)
+          this.CheckBox_DontShow.IsChecked = new bool?(!this.CheckBox_DontShow.IsChecked.Value);
       }
       catch
       {

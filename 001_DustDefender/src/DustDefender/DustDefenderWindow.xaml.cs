@@ -308,11 +308,16 @@ namespace DustDefender
                 // State carries the setting: 0 shows notifications and 1 hides them.
                 infodata.State = (CheckBox_Toast.IsChecked == true ? 0x00 : 0x01);
                 infodata.Data = 0x00000001;
-                await Task.Run(() =>
+                infodata = await Task.Run(() =>
                 {
                     CSMethods.SendNamedPipeCommand(ref infodata, NAMEDPIPE_SERVICE_CCOMMAND);
                     return infodata;
                 });
+                // A command left unchanged was never taken by the service, so the box goes back.
+                if (infodata.Command != 0)
+                {
+                    CheckBox_Toast.IsChecked = !CheckBox_Toast.IsChecked;
+                }
             }
             catch
             {
