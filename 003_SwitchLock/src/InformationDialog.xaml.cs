@@ -38,7 +38,7 @@ namespace SwitchLock
       {
         if (style != InfoDialogStyle.WarningInfo)
           return;
-        this.Canvas_Icon.Background = (System.Windows.Media.Brush) (System.Windows.Media.DrawingBrush) this.TryFindResource((object) "WarningIcon");
+        this.Canvas_Icon.Background = (System.Windows.Media.DrawingBrush) this.TryFindResource("WarningIcon");
         this.TextBlock_Title.Text = this.TryFindResource("MUI_SLInfo3").ToString();
         this.TextBlock_Info.Text = this.TryFindResource("MUI_QAInfo3").ToString();
       }
@@ -94,7 +94,7 @@ namespace SwitchLock
       if (this._contentLoaded)
         return;
       this._contentLoaded = true;
-      Application.LoadComponent((object) this, new Uri("/SwitchLock;component/informationdialog.xaml", UriKind.Relative));
+      Application.LoadComponent(this, new Uri("/SwitchLock;component/informationdialog.xaml", UriKind.Relative));
     }
 
     [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]

@@ -42,7 +42,7 @@ namespace SwitchLock
       if (this._contentLoaded)
         return;
       this._contentLoaded = true;
-      Application.LoadComponent((object) this, new Uri("/SwitchLock;component/loading.xaml", UriKind.Relative));
+      Application.LoadComponent(this, new Uri("/SwitchLock;component/loading.xaml", UriKind.Relative));
     }
 
     [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]

@@ -1,7 +1,6 @@
 using Library;
 using System;
 using System.CodeDom.Compiler;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Threading.Tasks;
@@ -33,7 +32,7 @@ namespace SwitchLock
     public SwitchLockWindow()
     {
       this.InitializeComponent();
-      this.CheckBox_DontShow.IsChecked = new bool?(1 == CSMethods.RegistryCheckLM(SwitchLockWindow.QA_REG_PATH, "DontShowHDDLock"));
+      this.CheckBox_DontShow.IsChecked = 1 == CSMethods.RegistryCheckLM(SwitchLockWindow.QA_REG_PATH, "DontShowHDDLock");
       this.cMsg = NativeMethods.RegisterWindowMessage("QAEVENT");
     }
 
@@ -77,17 +76,16 @@ namespace SwitchLock
       this.Border_Loading.Visibility = Visibility.Visible;
       this.Loading_Namepipe.Start();
       NAMEDPIPE_COMMAND infodata = new NAMEDPIPE_COMMAND();
-      infodata.Command = Convert.ToInt32((object) SERVICE_COMMAND.CMD_HDD_SECURITY);
+      infodata.Command = Convert.ToInt32(SERVICE_COMMAND.CMD_HDD_SECURITY);
       infodata.State = 1;
-      NAMEDPIPE_COMMAND namedpipeCommand = await Task.Run<NAMEDPIPE_COMMAND>(() =>
+      infodata = await Task.Run(() =>
       {
-        CSMethods.SendNamedPipeCommand(ref infodata, NAMEDPIPE_SERVICE_CCOMMAND, (string) null, (List<DEVICEINFO>) null, 10000);
+        CSMethods.SendNamedPipeCommand(ref infodata, NAMEDPIPE_SERVICE_CCOMMAND);
         return infodata;
       });
-      infodata = namedpipeCommand;
       if (infodata.Command == 0)
       {
-        IntPtr hWnd = NativeMethods.FindWindow((string) null, "Quick Access ");
+        IntPtr hWnd = NativeMethods.FindWindow(null, "Quick Access ");
         NativeMethods.PostMessage(hWnd, this.cMsg, new IntPtr(14), new IntPtr(1));
         new InformationDialog(InfoDialogStyle.CheckInfo).Show();
       }
@@ -107,18 +105,18 @@ namespace SwitchLock
       try
       {
         NAMEDPIPE_COMMAND infodata = new NAMEDPIPE_COMMAND();
-        infodata.Command = Convert.ToInt32((object) SERVICE_COMMAND.CMD_SET_LM_REGISTRY);
+        infodata.Command = Convert.ToInt32(SERVICE_COMMAND.CMD_SET_LM_REGISTRY);
         infodata.State = this.CheckBox_DontShow.IsChecked.Value ? 1 : 0;
         NAMEDPIPE_STRING regInfo = new NAMEDPIPE_STRING();
         regInfo.sKey = SwitchLockWindow.QA_REG_PATH;
         regInfo.sValue = "DontShowHDDLock";
-        infodata = await Task.Run<NAMEDPIPE_COMMAND>(() =>
+        infodata = await Task.Run(() =>
         {
           CSMethods.SendNamedPipeCommand(ref infodata, NAMEDPIPE_SERVICE_CCOMMAND, regInfo, 10000);
           return infodata;
         });
         if (infodata.Command != 0)
-          this.CheckBox_DontShow.IsChecked = new bool?(!this.CheckBox_DontShow.IsChecked.Value);
+          this.CheckBox_DontShow.IsChecked = !this.CheckBox_DontShow.IsChecked.Value;
       }
       catch
       {
@@ -135,14 +133,14 @@ namespace SwitchLock
       if (this._contentLoaded)
         return;
       this._contentLoaded = true;
-      Application.LoadComponent((object) this, new Uri("/SwitchLock;component/switchlockwindow.xaml", UriKind.Relative));
+      Application.LoadComponent(this, new Uri("/SwitchLock;component/switchlockwindow.xaml", UriKind.Relative));
     }
 
     [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
     [DebuggerNonUserCode]
     internal Delegate _CreateDelegate(Type delegateType, string handler)
     {
-      return Delegate.CreateDelegate(delegateType, (object) this, handler);
+      return Delegate.CreateDelegate(delegateType, this, handler);
     }
 
     [DebuggerNonUserCode]

@@ -76,7 +76,7 @@ namespace Library.Tests
             var cmd = Command(SERVICE_COMMAND.CMD_HDD_SECURITY, 1, 0);
             var clock = Stopwatch.StartNew();
 
-            CSMethods.SendNamedPipeCommand(ref cmd, NewPipeName(), (string)null, null, 300);
+            CSMethods.SendNamedPipeCommand(ref cmd, NewPipeName(), null, null, 300);
 
             Assert.True(clock.ElapsedMilliseconds < 5000, $"took {clock.ElapsedMilliseconds} ms");
             Assert.Equal(((int)SERVICE_COMMAND.CMD_HDD_SECURITY, 1, 0), (cmd.Command, cmd.State, cmd.Data));
