@@ -66,7 +66,7 @@ namespace DustDefender
                 });
                 infodata = default(NAMEDPIPE_COMMAND);
                 infodata.Command = Convert.ToInt32(SERVICE_COMMAND.CMD_WMI_SETFUNCTION);
-                infodata.Data = 65799;
+                infodata.Data = 0x00010107;
                 infodata = await Task.Run(() =>
                 {
                     CSMethods.SendNamedPipeCommand(ref infodata, NAMEDPIPE_SERVICE_CCOMMAND);
@@ -106,9 +106,7 @@ namespace DustDefender
         {
             try
             {
-                ManagementObject mo = new ManagementObject();
-                ManagementScope scope = null;
-                scope = new ManagementScope("\\root\\wmi");
+                var scope = new ManagementScope("\\root\\wmi");
                 scope.Connect();
                 var query = new WqlEventQuery();
                 query.EventClassName = "APGeEvent";
@@ -131,7 +129,7 @@ namespace DustDefender
         {
             try
             {
-                var data = ((byte[])e.NewEvent.Properties["EventDetail"].Value);
+                var data = (byte[])e.NewEvent.Properties["EventDetail"].Value;
                 // Only events whose detail starts 0x06 0x01 concern dust cleaning; byte 2 of 0x00
                 // means cleaning ended, any other value means it is running. A detail shorter than
                 // three bytes throws and is swallowed by the catch.
